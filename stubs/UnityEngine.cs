@@ -335,6 +335,8 @@ namespace UnityEngine
         public static void Frame(float seconds)
         {
             Time.deltaTime = seconds * Time.timeScale;
+            // Coroutines started during this frame begin to wait from the next one.
+            Routine[] waiting = routines.ToArray();
             foreach (MonoBehaviour behaviour in Objects.ToArray().Where(Live).SelectMany(o => o.components.ToArray()).OfType<MonoBehaviour>())
             {
                 if (!behaviour.started)
@@ -344,9 +346,10 @@ namespace UnityEngine
                 }
                 Call(behaviour, "Update", null);
             }
-            foreach (Routine routine in routines.ToArray())
+            foreach (Routine routine in waiting)
             {
-                if (!routines.Contains(routine) || (routine.remaining -= Time.deltaTime) > 0)
+                // The margin absorbs float rounding, so a wait of n frames' length ends on frame n.
+                if (!routines.Contains(routine) || (routine.remaining -= Time.deltaTime) > 1e-5f)
                 {
                     continue;
                 }
