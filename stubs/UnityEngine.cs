@@ -101,11 +101,6 @@ namespace UnityEngine
             return gameObject.GetComponent<T>();
         }
 
-        public bool CompareTag(string tag)
-        {
-            return gameObject.CompareTag(tag);
-        }
-
         internal Component CopyTo(GameObject owner)
         {
             Component copy = (Component)MemberwiseClone();
