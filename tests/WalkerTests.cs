@@ -4,7 +4,7 @@ using Xunit;
 /// <summary>The zombie (Enemy) and Jack (JackScript) walk, turn, jump, die and are dragged alike.</summary>
 public class WalkerTests : SceneTest
 {
-    static GameObject Walker<T>(int nyawa = 3) where T : Component, new()
+    static GameObject Walker<T>() where T : Component, new()
     {
         GameObject obj = new GameObject();
         obj.AddComponent<Animator>();
@@ -15,7 +15,7 @@ public class WalkerTests : SceneTest
         walker.jumpForce = 300;
         if (walker is JackScript)
         {
-            walker.Nyawa = nyawa;
+            walker.Nyawa = 3;
         }
         return obj;
     }
@@ -114,7 +114,7 @@ public class WalkerTests : SceneTest
     [Fact]
     public void Jack_SurvivesUntilItsLastLife_DiesOnAcid()
     {
-        GameObject jack = Walker<JackScript>(nyawa: 3);
+        GameObject jack = Walker<JackScript>();
         Trigger(jack, "Player");
         Trigger(jack, "Player");
         RunTo(3);
