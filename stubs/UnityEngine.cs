@@ -53,7 +53,7 @@ namespace UnityEngine
             {
                 Host.StopCoroutines(this);
             }
-            else if (Host.Objects.Contains(this))
+            else if (Host.Live(this))
             {
                 components.ToList().ForEach(Host.Awake);
             }
