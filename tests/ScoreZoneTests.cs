@@ -28,11 +28,6 @@ public class ScoreZoneTests : SceneTest
         Host.Frame(FrameLength);
     }
 
-    void Drop(string tag)
-    {
-        zone.gameObject.SendMessage("OnTriggerEnter2D", Add<Collider2D>(tag));
-    }
-
     bool Playing(string player)
     {
         FieldInfo field = typeof(DeteksiEnemy).GetField(player, BindingFlags.Instance | BindingFlags.NonPublic);
@@ -50,7 +45,7 @@ public class ScoreZoneTests : SceneTest
         Assert.True(Playing("MediaPlayerZombie"));
         Assert.False(Playing("MediaPlayerPemain"));
 
-        Drop("Jack");
+        zone.gameObject.SendMessage("OnTriggerEnter2D", Add<Collider2D>("Jack"));
         Assert.Equal(-7, Data.Score);
         Assert.Equal("-7", zone.textScore.text);
         Assert.True(Playing("MediaPlayerPemain"));
