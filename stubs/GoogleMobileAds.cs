@@ -1,6 +1,7 @@
 // Stand-in for Google's mobile ads SDK, not the SDK itself: no network and no real ads. It keeps
-// the state the scripts rely on and counts the interstitials shown and banners loaded, for the
-// host to read. With no screen here, a shown interstitial closes at once.
+// the state the scripts rely on and counts the interstitials shown, banners loaded and banner views
+// left on screen, for the host to read. With no screen here, a shown interstitial closes at once.
+// The host sets Offline to stand for a device with no network: every interstitial load then fails.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -10,6 +11,8 @@ namespace GoogleMobileAds.Api
         public static bool Initialized;
         public static int InterstitialsShown;
         public static int BannersLoaded;
+        public static int BannersOnScreen;
+        public static bool Offline;
 
         public static void Initialize(string appId)
         {
@@ -42,11 +45,17 @@ namespace GoogleMobileAds.Api
     {
         public BannerView(string adUnitId, AdSize adSize, AdPosition position)
         {
+            MobileAds.BannersOnScreen++;
         }
 
         public void LoadAd(AdRequest request)
         {
             MobileAds.BannersLoaded++;
+        }
+
+        public void Destroy()
+        {
+            MobileAds.BannersOnScreen--;
         }
     }
 
@@ -55,6 +64,7 @@ namespace GoogleMobileAds.Api
         bool loaded;
 
         public event EventHandler<EventArgs> OnAdClosed;
+        public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
 
         public InterstitialAd(string adUnitId)
         {
@@ -62,7 +72,11 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
+            loaded = !MobileAds.Offline;
+            if (!loaded)
+            {
+                OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
+            }
         }
 
         public bool IsLoaded()
@@ -76,5 +90,14 @@ namespace GoogleMobileAds.Api
             MobileAds.InterstitialsShown++;
             OnAdClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+        }
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
     }
 }

@@ -25,6 +25,8 @@ public abstract class SceneTest
         MobileAds.Initialized = false;
         MobileAds.InterstitialsShown = 0;
         MobileAds.BannersLoaded = 0;
+        MobileAds.BannersOnScreen = 0;
+        MobileAds.Offline = false;
     }
 
     /// <summary>Runs frames until that much game time has passed since the test began.</summary>
