@@ -103,6 +103,11 @@ public class UnityAdsAwal : MonoBehaviour
     // mereqwuest banner dalam game
     private void RequestBanner()
     {
+        // The old banner is released, so banners don't stack on screen.
+        if (bannerView != null)
+        {
+            bannerView.Destroy();
+        }
         bannerView = new BannerView(bannerID, AdSize.Banner, AdPosition.Top);
         AdRequest request = new AdRequest.Builder().Build();
         bannerView.LoadAd(request);

@@ -34,5 +34,7 @@ public class AdsTests : SceneTest
             Assert.Equal((time, banners), (time, MobileAds.BannersLoaded));
             Assert.Equal((time, shown), (time, MobileAds.InterstitialsShown));
         }
+        // Each new banner takes the place of the one before.
+        Assert.Equal(1, MobileAds.BannersOnScreen);
     }
 }
