@@ -11,6 +11,8 @@ public class AdmobManager : MonoBehaviour
     [SerializeField] private string bannerID;
     [SerializeField] private string InterstisialID;
     private InterstitialAd interstisial;
+    // Set when the interstitial fails to load, so the next timed try requests a new one.
+    private bool interstisialGagal;
     int timer = 6;
 
     private void Awake()
@@ -37,16 +39,23 @@ public class AdmobManager : MonoBehaviour
     }
     public void ShowInterstisialAD()
     {
-        // An unloaded ad is skipped; the next try comes one full wait later.
+        // An unloaded ad is skipped; the next try comes one full wait later. One that failed to
+        // load is requested again, to be ready by then.
         if (this.interstisial.IsLoaded())
         {
             this.interstisial.Show();
+        }
+        else if (this.interstisialGagal)
+        {
+            RequestInterstisial();
         }
     }
     private void RequestInterstisial()
     {
         this.interstisial = new InterstitialAd(InterstisialID);
         this.interstisial.OnAdClosed += Interstitial_onAdClosed;
+        this.interstisial.OnAdFailedToLoad += Interstitial_onAdFailedToLoad;
+        this.interstisialGagal = false;
         AdRequest request = new AdRequest.Builder().Build();
         this.interstisial.LoadAd(request);
   
@@ -54,5 +63,9 @@ public class AdmobManager : MonoBehaviour
     private void Interstitial_onAdClosed(object sender, System.EventArgs e)
     {
         RequestInterstisial();
+    }
+    private void Interstitial_onAdFailedToLoad(object sender, AdFailedToLoadEventArgs e)
+    {
+        this.interstisialGagal = true;
     }
 }

@@ -19,6 +19,9 @@ public class UnityAdsAwal : MonoBehaviour
 
     private InterstitialAd interstisial;
 
+    // Set when the interstitial fails to load, so the next timed try requests a new one.
+    private bool interstisialGagal;
+
     // mengulang iklan ineterstisial ad
     public int timer = 3;
 
@@ -57,6 +60,11 @@ public class UnityAdsAwal : MonoBehaviour
         {
             interstisial.Show();
         }
+        // One that failed to load is requested again, to be ready for the next try.
+        else if (interstisialGagal)
+        {
+            RequestInterstisial();
+        }
     }
 
     // merequest iklan interstisial
@@ -68,6 +76,8 @@ public class UnityAdsAwal : MonoBehaviour
         // When an ad closes, a fresh interstitial is created and loaded, so the next timed show
         // has one ready.
         interstisial.OnAdClosed += Interstitial_onAdClosed;
+        interstisial.OnAdFailedToLoad += Interstitial_onAdFailedToLoad;
+        interstisialGagal = false;
 
         AdRequest requestInterstisial = new AdRequest.Builder().Build();
         interstisial.LoadAd(requestInterstisial);
@@ -77,6 +87,11 @@ public class UnityAdsAwal : MonoBehaviour
     private void Interstitial_onAdClosed(object sender, EventArgs e)
     {
         RequestInterstisial();
+    }
+
+    private void Interstitial_onAdFailedToLoad(object sender, AdFailedToLoadEventArgs e)
+    {
+        interstisialGagal = true;
     }
 
     // memulai iklan pertama banner ad

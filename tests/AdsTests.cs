@@ -19,6 +19,18 @@ public class AdsTests : SceneTest
     }
 
     [Fact]
+    public void StageAds_AFailedFirstLoadIsRequestedAgainAtTheNextTry()
+    {
+        MobileAds.Offline = true;
+        Add<AdmobManager>();
+        MobileAds.Offline = false;
+        RunTo(6.1f);
+        Assert.Equal(0, MobileAds.InterstitialsShown);
+        RunTo(67.1f);
+        Assert.Equal(1, MobileAds.InterstitialsShown);
+    }
+
+    [Fact]
     public void MenuAds_BannersAt0And6And21s_InterstitialEvery3s()
     {
         Add<UnityAdsAwal>();
@@ -36,5 +48,18 @@ public class AdsTests : SceneTest
         }
         // Each new banner takes the place of the one before.
         Assert.Equal(1, MobileAds.BannersOnScreen);
+    }
+
+    [Fact]
+    public void MenuAds_AFailedFirstLoadIsRequestedAgainAtTheNextTry()
+    {
+        MobileAds.Offline = true;
+        Add<UnityAdsAwal>();
+        RunTo(0.01f);
+        MobileAds.Offline = false;
+        RunTo(3.1f);
+        Assert.Equal(0, MobileAds.InterstitialsShown);
+        RunTo(6.1f);
+        Assert.Equal(1, MobileAds.InterstitialsShown);
     }
 }
