@@ -52,6 +52,11 @@ public class AdmobManager : MonoBehaviour
     }
     private void RequestInterstisial()
     {
+        // The old ad is released before a new one takes its place.
+        if (this.interstisial != null)
+        {
+            this.interstisial.Destroy();
+        }
         this.interstisial = new InterstitialAd(InterstisialID);
         this.interstisial.OnAdClosed += Interstitial_onAdClosed;
         this.interstisial.OnAdFailedToLoad += Interstitial_onAdFailedToLoad;

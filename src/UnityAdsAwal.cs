@@ -70,6 +70,12 @@ public class UnityAdsAwal : MonoBehaviour
     // merequest iklan interstisial
     private void RequestInterstisial()
     {
+        // The old ad is released before a new one takes its place.
+        if (interstisial != null)
+        {
+            interstisial.Destroy();
+        }
+
         // mengisi iklan interstisial dengan id nya
         interstisial = new InterstitialAd(bannerInterstisialID);
 
