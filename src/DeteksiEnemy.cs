@@ -156,8 +156,6 @@ public class DeteksiEnemy : MonoBehaviour
         // jika yg mengenai collider tag = enemy
         if (col.tag.Equals(nameTag))
         {
-            // With a score of 5, a wrong drop makes it -5. The label shows -5, and the stored
-            // value is clamped to 0 on the next frame.
             Data.Score += 3;
             textScore.text = Data.Score.ToString();
             Destroy(col.gameObject);
@@ -168,6 +166,8 @@ public class DeteksiEnemy : MonoBehaviour
         // jika selain tag enemy
         else
         {
+            // With a score of 5, a wrong drop makes it -5. The label shows -5, and the stored
+            // value is clamped to 0 on the next frame.
             Data.Score -= 10;
             textScore.text = Data.Score.ToString();
             Destroy(col.gameObject);
